@@ -33,7 +33,7 @@ namespace DemoGridHeader
                 // With nested grouping only the first subgroup feeds the header, and other
                 // subgroups are not listed.
                 listWeekNo.ItemsSource = group.Subgroups[0].Items.AsQueryable();
-                listWeekDescription.ItemsSource = group.Subgroups[0].Items.AsQueryable(); ;
+                listWeekDescription.ItemsSource = group.Subgroups[0].Items.AsQueryable();
             }
         }
     }
